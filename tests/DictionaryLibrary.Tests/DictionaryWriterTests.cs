@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using DictionaryDataNS;
+using DictionaryWriterNS;
+using IDictionary2Lib;
+using Xunit;
+
+namespace DictionaryLibrary.Tests
+{
+	public class DictionaryWriterTests : IDisposable
+	{
+		readonly String m_Folder = Directory.CreateTempSubdirectory().FullName;
+
+		public void Dispose()
+		{
+			Directory.Delete(m_Folder, true);
+		}
+
+		static PhraseItem[] Read(String file)
+		{
+			using (FileStream stream = File.OpenRead(file))
+			{
+				return (PhraseItem[])new XmlSerializer(typeof(PhraseItem[])).Deserialize(stream);
+			}
+		}
+
+		static WritePhraseStruct Record(ulong id, String phrase, String fontName, String fontProperty)
+		{
+			WritePhraseStruct record = new WritePhraseStruct();
+			record.PhraseID = id;
+			record.Phrase = phrase;
+			record.Context = "ctx" + phrase;
+			record.FontName = fontName;
+			record.FontProperty = fontProperty;
+			record.FontSize = 12;
+			return record;
+		}
+
+		static DictionaryWriter Writer(String file, String existing, String folder)
+		{
+			DictionaryWriter writer = new DictionaryWriter();
+			writer.m_BaseLanguage = 9;
+			writer.m_ForeignLanguage = 12;
+			writer.CreateDictionary(file, existing, folder);
+			return writer;
+		}
+
+		[Fact]
+		public void NewDictionaryHoldsHeaderThenPhrases()
+		{
+			String file = Path.Combine(m_Folder, "new.xml");
+			DictionaryWriter writer = Writer(file, "", "");
+			WritePhraseStruct[] records = { Record(100, "Open", "Arial", "Bold"), Record(101, "Close", "", "") };
+			writer.UpdateExistingFile(ref records);
+			writer.CloseWriteFile();
+
+			PhraseItem[] items = Read(file);
+			Assert.Equal(3, items.Length);
+			Assert.Equal(3, writer.Dictionary.Length);
+			Assert.Equal((ulong)3, items[0].PhraseID);
+			Assert.Equal("Do not edit", items[0].Phrase);
+			Assert.Equal("Provide translation in this column", items[0].Translation);
+			Assert.Equal(new ulong[] { 100, 101 }, new[] { items[1].PhraseID, items[2].PhraseID });
+			Assert.Equal("Open", items[1].Phrase);
+			Assert.Equal("ctxClose", items[2].Context);
+			Assert.Equal("Arial", items[1].BaseFontName);
+			Assert.Equal("Bold", items[1].BaseFontProperty);
+			Assert.Equal("", items[2].BaseFontName);
+			Assert.Equal("", items[2].BaseFontProperty);
+			Assert.Equal(" ", writer.Dictionary[2].BaseFontName);
+			Assert.Equal(" ", writer.Dictionary[2].BaseFontProperty);
+			for (int i = 1; i < 3; i++)
+			{
+				Assert.Equal(9, items[i].LanguageID);
+				Assert.Equal(12, items[i].ForeignLanguageID);
+				Assert.Equal("", items[i].Translation);
+				Assert.Equal("", items[i].TranslatedFontName);
+				Assert.Equal("", items[i].TranslatedFontProperty);
+				Assert.Equal(0, items[i].TranslatedFontSize);
+				Assert.Equal(items[i].Phrase, writer.Dictionary[i].Phrase);
+			}
+		}
+
+		[Fact]
+		public void InsertSinglePhraseWritesBaseThenForeignItem()
+		{
+			String file = Path.Combine(m_Folder, "single.xml");
+			DictionaryWriter writer = Writer(file, "", "");
+			writer.InsertSinglePhrase(7, "Arial", 10, "Bold", "Save", "ctxSave");
+			writer.CloseWriteFile();
+
+			PhraseItem[] items = Read(file);
+			Assert.Equal(2, items.Length);
+			Assert.Equal("Save", items[0].Phrase);
+			Assert.Equal(9, items[0].LanguageID);
+			Assert.Equal("Translate this", items[1].Phrase);
+			Assert.Equal(12, items[1].LanguageID);
+			Assert.All(items, item => Assert.Equal((ulong)7, item.PhraseID));
+			Assert.All(items, item => Assert.Equal("ctxSave", item.Context));
+		}
+
+		[Fact]
+		public void AssemblyIsDictionaryLibrary49()
+		{
+			System.Reflection.AssemblyName name = typeof(DictionaryWriter).Assembly.GetName();
+			Assert.Equal("DictionaryLibrary", name.Name);
+			Assert.Equal(new Version(49, 0, 44, 0), name.Version);
+		}
+	}
+}
