@@ -35,7 +35,7 @@ namespace DictionaryUpdateNS
 			// Check whether the file exists.
 			// If it does, open the serializer with this
 			// document. Otherwise, an exception is thrown.
-			DoesFileExists(dictionaryFullPath + "\\" + dictionaryFileName);
+			DoesFileExists(dictionaryFullPath + Path.DirectorySeparatorChar + dictionaryFileName);
 			// The serializer is built before the existence check result is used because the same
 			// instance both reads the file and writes it back in CloseWriteFile.
 			m_WriteSerializer = new XmlSerializer(typeof(PhraseItem[]));
@@ -48,13 +48,13 @@ namespace DictionaryUpdateNS
 			{
 				// The name is stored here because CloseWriteFile writes back to m_WriteFileName,
 				// which makes this an in-place rewrite of the same file.
-				m_WriteFileName = dictionaryFullPath + "\\" + dictionaryFileName;
-				OpenExistingDictionary(dictionaryFullPath + "\\" + dictionaryFileName);
+				m_WriteFileName = dictionaryFullPath + Path.DirectorySeparatorChar + dictionaryFileName;
+				OpenExistingDictionary(dictionaryFullPath + Path.DirectorySeparatorChar + dictionaryFileName);
 			}
 			else
 			{
 				// It doesn't exist, but this version only updates.
-				FileNotFoundException ex = new FileNotFoundException("Dictionary file {0} could not be found",dictionaryFullPath + "\\" +  dictionaryFileName);
+				FileNotFoundException ex = new FileNotFoundException("Dictionary file {0} could not be found",dictionaryFullPath + Path.DirectorySeparatorChar +  dictionaryFileName);
 				throw ex;
 			}
 

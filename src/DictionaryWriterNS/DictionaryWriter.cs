@@ -79,7 +79,7 @@ namespace DictionaryWriterNS
 						path = "";
 					}
 
-					filename = ExistingFilePath+"\\"+filename;
+					filename = ExistingFilePath+Path.DirectorySeparatorChar+filename;
 					// Check whether write file exists.
 					if(File.Exists(filename))
 					{

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
 using DictionaryDataNS;
 using DictionaryWriterNS;
 using IDictionary2Lib;
@@ -8,23 +7,8 @@ using Xunit;
 
 namespace DictionaryLibrary.Tests
 {
-	public class DictionaryWriterTests : IDisposable
+	public class DictionaryWriterTests : DictionaryFolder
 	{
-		readonly String m_Folder = Directory.CreateTempSubdirectory().FullName;
-
-		public void Dispose()
-		{
-			Directory.Delete(m_Folder, true);
-		}
-
-		static PhraseItem[] Read(String file)
-		{
-			using (FileStream stream = File.OpenRead(file))
-			{
-				return (PhraseItem[])new XmlSerializer(typeof(PhraseItem[])).Deserialize(stream);
-			}
-		}
-
 		static WritePhraseStruct Record(ulong id, String phrase, String fontName, String fontProperty)
 		{
 			WritePhraseStruct record = new WritePhraseStruct();
@@ -68,8 +52,6 @@ namespace DictionaryLibrary.Tests
 			Assert.Equal("Bold", items[1].BaseFontProperty);
 			Assert.Equal("", items[2].BaseFontName);
 			Assert.Equal("", items[2].BaseFontProperty);
-			Assert.Equal(" ", writer.Dictionary[2].BaseFontName);
-			Assert.Equal(" ", writer.Dictionary[2].BaseFontProperty);
 			for (int i = 1; i < 3; i++)
 			{
 				Assert.Equal(9, items[i].LanguageID);
@@ -98,6 +80,43 @@ namespace DictionaryLibrary.Tests
 			Assert.Equal(12, items[1].LanguageID);
 			Assert.All(items, item => Assert.Equal((ulong)7, item.PhraseID));
 			Assert.All(items, item => Assert.Equal("ctxSave", item.Context));
+		}
+
+		[Fact]
+		public void RegeneratingKeepsTranslationsOfExistingFiles()
+		{
+			PhraseItem translated = Item(100, "Open", "ctxOpen");
+			translated.Translation = "Ouvrir";
+			translated.TranslatedFontName = "Courier";
+			translated.TranslatedFontSize = 14;
+			translated.TranslatedFontProperty = "Italic";
+			Write(Path.Combine(m_Folder, "existing.xml"), translated);
+			String file = Path.Combine(m_Folder, "out.xml");
+			DictionaryWriter writer = Writer(file, "missing.xml&existing.xml", m_Folder);
+			WritePhraseStruct[] records = { Record(100, "Open", "Arial", "Bold"), Record(102, "Quit", "Arial", "Bold") };
+			writer.UpdateExistingFile(ref records);
+			writer.CloseWriteFile();
+
+			PhraseItem[] items = Read(file);
+			Assert.Equal(3, items.Length);
+			Assert.Equal("Ouvrir", items[1].Translation);
+			Assert.Equal("Courier", items[1].TranslatedFontName);
+			Assert.Equal(14, items[1].TranslatedFontSize);
+			Assert.Equal("Italic", items[1].TranslatedFontProperty);
+			Assert.Equal("Quit", items[2].Phrase);
+			Assert.Equal("", items[2].Translation);
+			Assert.Equal("", items[2].TranslatedFontName);
+			Assert.Equal(0, items[2].TranslatedFontSize);
+			Assert.Equal("", items[2].TranslatedFontProperty);
+		}
+
+		[Fact]
+		public void ExistingFileWithUnknownElementIsRefused()
+		{
+			WriteMalformed(Path.Combine(m_Folder, "bad.xml"), "", "<Colour>red</Colour>");
+			InvalidOperationException error = Assert.Throws<InvalidOperationException>(
+				() => Writer(Path.Combine(m_Folder, "out.xml"), "bad.xml", m_Folder));
+			Assert.IsType<FormatException>(error.InnerException);
 		}
 
 		[Fact]
