@@ -97,8 +97,14 @@ namespace DictionaryUpdateNS
 			m_WriteFileStream = new FileStream(filename, FileMode.Open);
 			// An empty dictionary deserializes to a zero-length array, which leaves the loop with
 			// nothing to change and writes the file back unchanged.
-			Phrase_Index = (PhraseItem[]) m_WriteSerializer.Deserialize(m_WriteFileStream);
-			m_WriteFileStream.Close();
+			try
+			{
+				Phrase_Index = (PhraseItem[]) m_WriteSerializer.Deserialize(m_WriteFileStream);
+			}
+			finally
+			{
+				m_WriteFileStream.Close();
+			}
 		}
 
 		public void CloseWriteFile()

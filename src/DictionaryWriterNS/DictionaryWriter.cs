@@ -114,9 +114,15 @@ namespace DictionaryWriterNS
 			{
 				string filename = m_FileList[f].ToString();
 				m_WriteFileStream = new FileStream(filename, FileMode.Open);
-				PhraseItems = (PhraseItem[]) m_WriteSerializer.Deserialize(m_WriteFileStream);
-				f++;
-				m_WriteFileStream.Close();
+				try
+				{
+					PhraseItems = (PhraseItem[]) m_WriteSerializer.Deserialize(m_WriteFileStream);
+					f++;
+				}
+				finally
+				{
+					m_WriteFileStream.Close();
+				}
 
 				for(int i=0; i <PhraseItems.Length; i++)
 					ExistingList.Add(PhraseItems[i]);
@@ -181,7 +187,7 @@ namespace DictionaryWriterNS
 					found = false;
 					PhraseItem PRI = new PhraseItem();
 					j=0;
-					while (j < nLength) 
+					while (j < ExistingList.Count) 
 					{
 						PRI = (PhraseItem)ExistingList[ j ];
 						if (ws.PhraseID == PRI.PhraseID) 

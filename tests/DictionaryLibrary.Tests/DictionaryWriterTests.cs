@@ -108,6 +108,13 @@ namespace DictionaryLibrary.Tests
 			Assert.Equal("", items[2].TranslatedFontName);
 			Assert.Equal(0, items[2].TranslatedFontSize);
 			Assert.Equal("", items[2].TranslatedFontProperty);
+
+			// An existing file that holds no items gives no translations.
+			Write(Path.Combine(m_Folder, "existing.xml"));
+			writer = Writer(file, "existing.xml", m_Folder);
+			writer.UpdateExistingFile(ref records);
+			writer.CloseWriteFile();
+			Assert.Equal(new[] { "", "" }, new[] { Read(file)[1].Translation, Read(file)[2].Translation });
 		}
 
 		[Fact]
