@@ -114,7 +114,8 @@ namespace DictionaryLibrary.Tests
 			writer = Writer(file, "existing.xml", m_Folder);
 			writer.UpdateExistingFile(ref records);
 			writer.CloseWriteFile();
-			Assert.Equal(new[] { "", "" }, new[] { Read(file)[1].Translation, Read(file)[2].Translation });
+			items = Read(file);
+			Assert.Equal(new[] { "", "" }, new[] { items[1].Translation, items[2].Translation });
 		}
 
 		[Fact]
