@@ -168,7 +168,7 @@ namespace DictionaryWriterNS
 			HeaderPhraseItem.BaseFontProperty = "Do not edit";
 			HeaderPhraseItem.BaseFontSize = 0;
 			HeaderPhraseItem.Context = "Do not edit";
-			HeaderPhraseItem.PhraseID = (ulong)3;
+			HeaderPhraseItem.PhraseID = 3;
 			HeaderPhraseItem.LanguageID = 0;
 			HeaderPhraseItem.ForeignLanguageID = 0;
 			PhraseList.Add(HeaderPhraseItem);
