@@ -54,8 +54,7 @@ namespace DictionaryUpdateNS
 			else
 			{
 				// It doesn't exist, but this version only updates.
-				FileNotFoundException ex = new FileNotFoundException("Dictionary file {0} could not be found",dictionaryFullPath + Path.DirectorySeparatorChar +  dictionaryFileName);
-				throw ex;
+				throw new FileNotFoundException("Dictionary file {0} could not be found",dictionaryFullPath + Path.DirectorySeparatorChar +  dictionaryFileName);
 			}
 
 			//modify context
@@ -122,8 +121,7 @@ namespace DictionaryUpdateNS
 			string err_message = "Unknown Node:" + e.Name + "\t"+ e.Text+"in Dictionary XML file";
 			Logger.LogWarning(err_message);
 			
-			System.FormatException error_exception = new FormatException("XML File format errors",null);
-			throw error_exception;
+			throw new FormatException("XML File format errors",null);
 		}
 
 		protected void serializer_UnknownAttribute(object sender, XmlAttributeEventArgs e)
@@ -132,8 +130,7 @@ namespace DictionaryUpdateNS
 			string err_message = "Unknown attribute " + attr.Name + "='" + attr.Value +"'in Dictionary XML file";
 			Logger.LogWarning(err_message);
 			
-			System.FormatException error_exception = new FormatException("XML File format errors",null);
-			throw error_exception;
+			throw new FormatException("XML File format errors",null);
 		}
 
 	}

@@ -277,8 +277,7 @@ namespace DictionaryWriterNS
 			string err_message = "Unknown Node:" + e.Name + "\t"+ e.Text+"in Dictionary XML file";
 			Logger.LogWarning(err_message);
 			
-			System.FormatException error_exception = new FormatException("XML File format errors",null);
-			throw error_exception;
+			throw new FormatException("XML File format errors",null);
 		}
 
 		protected void serializer_UnknownAttribute(object sender, XmlAttributeEventArgs e)
@@ -287,8 +286,7 @@ namespace DictionaryWriterNS
 			string err_message = "Unknown attribute " + attr.Name + "='" + attr.Value +"'in Dictionary XML file";
 			Logger.LogWarning(err_message);
 			
-			System.FormatException error_exception = new FormatException("XML File format errors",null);
-			throw error_exception;
+			throw new FormatException("XML File format errors",null);
 		}
 	}
 }
